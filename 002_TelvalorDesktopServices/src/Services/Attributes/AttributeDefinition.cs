@@ -1,0 +1,3 @@
+namespace Telvalor.Desktop.Services.Attributes;
+
+public record AttributeDefinition(string Name, string DisplayName, string Value, string Type, string HandbookName);

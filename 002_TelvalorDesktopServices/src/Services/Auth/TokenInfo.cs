@@ -1,0 +1,5 @@
+namespace Telvalor.Desktop.Services.Auth;
+
+using System;
+
+public sealed record TokenInfo(string AccessToken, DateTime AccessTokenExpiresOn, string RefreshToken, DateTime RefreshTokenExpiresOn);

@@ -1,0 +1,26 @@
+using Telvalor.Desktop.Services.Attributes;
+using Telvalor.Desktop.Services.Handler;
+using Telvalor.Desktop.Services.Variable;
+
+namespace Telvalor.Desktop.Services.Common;
+
+public abstract record TechnoObjectDefinition(
+    string Name,
+    string DisplayName,
+    string Description,
+    string TemplateName,
+    AttributeDefinition[] Attributes,
+    VariableDefinition[] Variables,
+    VariableDefinition[] TemplatedVariables,
+    VariableDefinition[] EmbeddedVariables,
+    HandlerDefinition[] Handlers,
+    HandlerDefinition[] TemplatedHandlers,
+    string CreatedBy,
+    string UpdatedBy,
+    DateTime CreatedAt,
+    DateTime UpdatedAt) : IDefinition
+{
+    public abstract IEnumerable<VariableWithHandlers> GetAllVariables();
+    
+    public abstract IEnumerable<string> GetAllVariableNames();
+}

@@ -1,0 +1,3 @@
+namespace Telvalor.Desktop.Services.Common;
+
+public abstract record TreeNode(string ParentName, string Name, string DisplayName);

@@ -1,0 +1,5 @@
+namespace Telvalor.Desktop.Services.Exceptions;
+
+public class AuthorizationServerUnavailableException : Exception
+{
+}

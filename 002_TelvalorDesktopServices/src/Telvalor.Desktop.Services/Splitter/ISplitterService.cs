@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using Telvalor.Desktop.Services.Attributes;
+using Telvalor.Desktop.Services.Common;
+using Telvalor.Desktop.Services.Metric;
+
+namespace Telvalor.Desktop.Services.Splitter;
+
+public record SplitterAlgorithmWindow(
+    MetricWindowType WindowType,
+    double Divisor
+);
+
+public record SplitterDefinition(
+    string Name,
+    string DisplayName,
+    string Description,
+    bool IsEnabled,
+    MetricSource Source,
+    AttributeDefinition[] Attributes,
+    IReadOnlyList<SplitterAlgorithmWindow> Windows,
+    SplitterAlgorithmDirection Direction,
+    SplitterSourcePeriodType SourcePeriodType,
+    TimeSpan SourceInterval,
+    MetricWindowType TechnicalWindow,
+    string ScheduleName,
+    string CreatedBy,
+    string UpdatedBy,
+    DateTime CreatedAt,
+    DateTime UpdatedAt
+    ) : IDefinition;

@@ -1,0 +1,3 @@
+namespace Telvalor.Desktop.Services.Validation;
+
+public record ValidationScriptResult(bool IsSuccessful, string? Error);

@@ -1,0 +1,3 @@
+namespace Telvalor.Desktop.Services.Discovery;
+
+public record ConnectorInfo(string Name, bool HasPrimary, bool HasReserve);
