@@ -35,7 +35,7 @@ namespace VocaDb.ResXFileCodeGenerator {
     
     
     internal static class Helpers {
-        public static string GetString_9(string fallback, string en) {
+        public static string GetString(string fallback, string en) {
             switch(System.Globalization.CultureInfo.CurrentUICulture.LCID) {
                 case 9:
                 case 3081:

@@ -20,6 +20,23 @@ public abstract record TechnoObjectDefinition(
     DateTime CreatedAt,
     DateTime UpdatedAt) : IDefinition
 {
+    protected TechnoObjectDefinition(
+        string Name,
+        string DisplayName,
+        string Description,
+        AttributeDefinition[] Attributes,
+        string CreatedBy,
+        string UpdatedBy,
+        DateTime CreatedAt,
+        DateTime UpdatedAt,
+        VariableDefinition[]? Variables = null,
+        VariableDefinition[]? EmbeddedVariables = null,
+        HandlerDefinition[]? Handlers = null)
+        : this(Name, DisplayName, Description, string.Empty, Attributes, Variables ?? [], [], EmbeddedVariables ?? [],
+            Handlers ?? [], [], CreatedBy, UpdatedBy, CreatedAt, UpdatedAt)
+    {
+    }
+
     public abstract IEnumerable<VariableWithHandlers> GetAllVariables();
     
     public abstract IEnumerable<string> GetAllVariableNames();

@@ -1,0 +1,7 @@
+namespace Telvalor.Desktop.Localization
+{
+  public interface IPluralHelper
+  {
+    string GetPluralForm(int n);
+  }
+}

@@ -1,0 +1,5 @@
+namespace Telvalor.Desktop.Services.Common;
+
+public interface IDefinition
+{
+}

@@ -1,0 +1,5 @@
+namespace Telvalor.Desktop.Services.History;
+
+public interface IHistoryService
+{
+}

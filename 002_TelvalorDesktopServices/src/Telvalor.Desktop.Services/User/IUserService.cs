@@ -1,0 +1,6 @@
+namespace Telvalor.Desktop.Services.User;
+
+public interface IUserService
+{
+    Task<IReadOnlyList<string>> GetUserNames();
+}

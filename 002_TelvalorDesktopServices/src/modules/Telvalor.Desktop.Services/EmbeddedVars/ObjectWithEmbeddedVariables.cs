@@ -1,0 +1,9 @@
+namespace Telvalor.Desktop.Services.EmbeddedVars;
+
+public enum ObjectWithEmbeddedVariables
+{
+    Scope,
+    Connector,
+    Etl,
+    MnemoScheme
+}
