@@ -19,12 +19,22 @@ public static class Crud
         ["etl"] = ["_LoadedCount", "_Error", "_StreamerSecondsLag", "_ExtractorSecondsLeft"]
     };
 
-    public static void MapCrud(this WebApplication app, string kind, Action<JsonObject, HttpContext>? onCreate = null)
+    public static void MapCrud(this WebApplication app, string kind, Action<JsonObject, HttpContext>? onCreate = null,
+        Action<JsonObject, JsonObject>? onUpdate = null)
     {
         app.MapPost(kind, ([FromBody] JsonObject body, Store store, HttpContext http) =>
         {
             var template = store.Get("template", (string?)body["templateName"] ?? string.Empty);
-            body["templatedAttributes"] ??= template?["attributes"]?.DeepClone();
+            if (template is not null)
+            {
+                // the template's attribute values, overridden by those the request gives
+                var values = AttributeValues(template["attributes"]);
+                foreach (var (key, value) in body["templatedAttributes"] as JsonObject ?? new JsonObject())
+                {
+                    values[key] = value?.DeepClone();
+                }
+                body["templatedAttributes"] = values;
+            }
             body["templatedVariables"] = template?["variables"]?.DeepClone() ?? new JsonArray();
             body["templatedHandlers"] = template?["handlers"]?.DeepClone() ?? new JsonArray();
             body["embeddedVariables"] = new JsonArray(EmbeddedVariables.GetValueOrDefault(kind, [])
@@ -48,6 +58,7 @@ public static class Crud
             {
                 return Results.NotFound();
             }
+            onUpdate?.Invoke(stored, body);
             foreach (var (key, value) in body)
             {
                 stored[key] = value?.DeepClone();
@@ -59,6 +70,10 @@ public static class Crud
         app.MapDelete(kind, ([FromBody] JsonObject body, Store store) =>
             store.Remove(kind, (string)body["name"]!) ? Results.Ok() : Results.NotFound());
     }
+
+    /// <summary>Attribute values stored as AttributeValueDto array, as the name-to-value object requests carry.</summary>
+    public static JsonObject AttributeValues(JsonNode? attributes) => new((attributes as JsonArray ?? new JsonArray())
+        .Select(a => KeyValuePair.Create((string)a!["attributeName"]!, a["value"]?.DeepClone())));
 
     private static void Stamp(JsonObject body, Store store, HttpContext http)
     {

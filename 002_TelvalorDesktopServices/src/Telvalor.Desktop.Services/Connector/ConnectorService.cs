@@ -1,4 +1,5 @@
 #pragma warning disable S3459
+using Flurl;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
 using Telvalor.Core.Api.Contracts.Common;

@@ -1,3 +1,4 @@
+using Flurl;
 using Microsoft.Extensions.Logging;
 using Telvalor.Core.Api.Contracts.Permission;
 using Telvalor.Core.Api.Contracts.Permission.Delete;
@@ -34,7 +35,7 @@ public class PermissionService : IPermissionService
     try
     {
       Flurl.Url url = _httpService.Url
-        .AppendPathSegment("permission", fragmentEncode: false);
+        .AppendPathSegment("permission", fullyEncode: false);
 
       GetPermissionsResponse response = await _httpService.GetAsync<GetPermissionsResponse>(url);
       return response.Permissions
@@ -91,7 +92,7 @@ public class PermissionService : IPermissionService
     }
 
     Flurl.Url url = _httpService.Url
-      .AppendPathSegment("permission", fragmentEncode: false);
+      .AppendPathSegment("permission", fullyEncode: false);
 
     var req = new AddOrUpdatePermissionRequest(
       userName,
@@ -116,7 +117,7 @@ public class PermissionService : IPermissionService
     }
 
     Flurl.Url url = _httpService.Url
-      .AppendPathSegment("permission", fragmentEncode: false);
+      .AppendPathSegment("permission", fullyEncode: false);
 
     var req = new DeletePermissionRequest(
       userName,

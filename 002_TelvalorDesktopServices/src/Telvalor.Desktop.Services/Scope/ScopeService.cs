@@ -1,3 +1,4 @@
+using Flurl;
 using Microsoft.Extensions.Logging;
 using Telvalor.Core.Api.Contracts.Common;
 using Telvalor.Core.Api.Contracts.Handler;
@@ -122,7 +123,7 @@ public class ScopeService : IScopeService
         definition.Variables.ToDtoArray(), 
         definition.Handlers.ToDtoArray());
 
-      Flurl.Url url = _service.Url.AppendPathSegment(Endpoint, fragmentEncode: false);
+      Flurl.Url url = _service.Url.AppendPathSegment(Endpoint, fullyEncode: false);
       CreateScopeResponse responce = await _service.PostAsync<CreateScopeRequest, CreateScopeResponse>(url, all);
 
       Dictionary<string, string> embeddedVars = _embeddedVariableDisplayNameService.GetEmbeddedVariableDisplayName(ObjectWithEmbeddedVariables.Scope);
@@ -169,7 +170,7 @@ public class ScopeService : IScopeService
         definition.Variables.ToDtoArray(),
         definition.Handlers.ToDtoArray());
       
-      Flurl.Url url = _service.Url.AppendPathSegment(Endpoint, fragmentEncode: false);
+      Flurl.Url url = _service.Url.AppendPathSegment(Endpoint, fullyEncode: false);
       TechnoObjectUpdateResponse responce = await _service.PutAsync<UpdateScopeRequest, TechnoObjectUpdateResponse>(url, all);
 
       return new UpdateResult(responce.UpdatedBy, responce.UpdatedAtUtc.ToLocalTime());
@@ -191,7 +192,7 @@ public class ScopeService : IScopeService
     try
     {
       var req = new { name };
-      Flurl.Url url = _service.Url.AppendPathSegment(Endpoint, fragmentEncode: false);
+      Flurl.Url url = _service.Url.AppendPathSegment(Endpoint, fullyEncode: false);
       await _service.DeleteAsync(url, req);
     }
     catch (Exception e)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Telvalor.Core.Api.Contracts.Splitter.Put;
 using Telvalor.Desktop.Services.Attributes;
 using Telvalor.Desktop.Services.Common;
 using Telvalor.Desktop.Services.Metric;
@@ -29,3 +30,14 @@ public record SplitterDefinition(
     DateTime CreatedAt,
     DateTime UpdatedAt
     ) : IDefinition;
+
+public interface ISplitterService
+{
+    Task<SplitterDefinition> GetAsync(string name, CancellationToken cancellationToken);
+
+    Task DeleteAsync(string name);
+
+    Task<SplitterDefinition> CreateAsync(SplitterDefinition definition);
+
+    Task<UpdateResult> UpdateAsync(SplitterDefinition definition, UpdateSplitterRecalculationModel recalculationBehavior);
+}

@@ -59,7 +59,7 @@ public class TemplateService : ITemplateService
                         null,
                         x.AttributeType,
                         x.HandbookName,
-                        state: TemplateAttributeState.NoChanges))
+                        State: TemplateAttributeState.NoChanges))
                 .ToArray();
 
             return new TemplateDefinition(
@@ -118,7 +118,7 @@ public class TemplateService : ITemplateService
                     null,
                     x.AttributeType,
                     x.HandbookName,
-                    state: TemplateAttributeState.NoChanges)).ToArray(), result.Variables.ToDefinitionArray(result.Name), result.Handlers.ToDefinitionArray());
+                    State: TemplateAttributeState.NoChanges)).ToArray(), result.Variables.ToDefinitionArray(result.Name), result.Handlers.ToDefinitionArray());
         }
         catch (Exception ex)
         {

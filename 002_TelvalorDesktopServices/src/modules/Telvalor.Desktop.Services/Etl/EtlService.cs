@@ -9,11 +9,13 @@ using Telvalor.Core.Api.Contracts.Common;
 using Telvalor.Core.Api.Contracts.Etl.Get;
 using Telvalor.Core.Api.Contracts.Etl.Post;
 using Telvalor.Core.Api.Contracts.Etl.Put;
+using Telvalor.Desktop.Services.Attributes;
 using Telvalor.Desktop.Services.Common;
 using Telvalor.Desktop.Services.EmbeddedVars;
 using Telvalor.Desktop.Services.Handler;
 using Telvalor.Desktop.Services.Http;
 using Telvalor.Desktop.Services.User;
+using Telvalor.Desktop.Services.Variable;
 
 namespace Telvalor.Desktop.Services.Etl;
 

@@ -11,6 +11,34 @@ namespace Telvalor.Desktop.Services.Connector;
 public record ConnectorDefinition: TechnoObjectDefinition
 {
     /// <summary>
+    /// Creates new instance of <see cref="ConnectorDefinition"/>
+    /// </summary>
+    public ConnectorDefinition(
+        string Name,
+        string DisplayName,
+        string Description,
+        bool? HasReserve,
+        ConnectorConfigurationDefinition ConnectorConfiguration,
+        bool UseConnectorTimestamp,
+        AttributeDefinition[] Attributes,
+        VariableDefinition[] Variables,
+        VariableDefinition[] EmbeddedVariables,
+        TaggedVariableDefinition[] TaggedVariables,
+        HandlerDefinition[] Handlers,
+        string CreatedBy,
+        string UpdatedBy,
+        DateTime CreatedAt,
+        DateTime UpdatedAt)
+        : base(Name, DisplayName, Description, Attributes, CreatedBy, UpdatedBy, CreatedAt, UpdatedAt,
+            Variables, EmbeddedVariables, Handlers)
+    {
+        this.HasReserve = HasReserve;
+        this.ConnectorConfiguration = ConnectorConfiguration;
+        this.UseConnectorTimestamp = UseConnectorTimestamp;
+        this.TaggedVariables = TaggedVariables;
+    }
+
+    /// <summary>
     /// Признак наличия у коннктора резервного протокола общения.
     /// </summary>
     public bool? HasReserve { get; init; }

@@ -1,0 +1,7 @@
+namespace Telvalor.Desktop.Services.Connector;
+
+public enum RedundancyModel
+{
+    ActiveActive,
+    ActivePassive
+}

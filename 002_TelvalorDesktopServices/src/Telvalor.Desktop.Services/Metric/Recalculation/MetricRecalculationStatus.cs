@@ -1,0 +1,11 @@
+namespace Telvalor.Desktop.Services.Metric.Recalculation;
+
+public enum MetricRecalculationStatus
+{
+    Completed,
+    Pending,
+    Executing,
+    Faulted,
+    CancelledByTimeout,
+    Stopped
+}

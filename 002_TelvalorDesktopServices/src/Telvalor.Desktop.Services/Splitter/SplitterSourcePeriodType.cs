@@ -1,0 +1,7 @@
+namespace Telvalor.Desktop.Services.Splitter;
+
+public enum SplitterSourcePeriodType
+{
+    Interval,
+    ScheduleWindow
+}

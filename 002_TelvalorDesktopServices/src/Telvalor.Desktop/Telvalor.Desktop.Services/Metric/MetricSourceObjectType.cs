@@ -1,0 +1,7 @@
+namespace Telvalor.Desktop.Services.Metric;
+
+public enum MetricSourceObjectType
+{
+    Object,
+    Metric
+}

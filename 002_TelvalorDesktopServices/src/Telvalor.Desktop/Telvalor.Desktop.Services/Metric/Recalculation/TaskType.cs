@@ -1,0 +1,8 @@
+namespace Telvalor.Desktop.Services.Metric.Recalculation;
+
+public enum TaskType
+{
+    Recalculating,
+    Deleting,
+    NoChanges
+}
