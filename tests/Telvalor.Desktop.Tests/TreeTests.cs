@@ -67,9 +67,9 @@ public class TreeTests
 
         var items = (await derivation.GetAsync()).ToArray();
 
-        Assert.Equal(new Dictionary<string, string?>
+        Assert.Equal(new Dictionary<string, string>
         {
-            [IDerivationService.ProjectNodeName] = null,
+            [IDerivationService.ProjectNodeName] = null!,
             [IDerivationService.BasicKindNodeName] = IDerivationService.ProjectNodeName,
             [IDerivationService.ScopeKindNodeName] = IDerivationService.ProjectNodeName,
             ["PumpTemplate"] = IDerivationService.BasicKindNodeName,
