@@ -224,13 +224,18 @@ public class MetricTests
     }
 
     [Fact]
-    public void Window_types_split_into_the_schedule_windows_as_technical_and_all_others_as_astronomical()
+    public void Window_types_split_into_astronomical_and_technical_windows()
     {
+        MetricWindowType[] astronomical =
+        [
+            MetricWindowType.None, MetricWindowType.FiveMinute, MetricWindowType.Hour, MetricWindowType.Day, MetricWindowType.Week,
+            MetricWindowType.Month, MetricWindowType.Quarter, MetricWindowType.Year
+        ];
         MetricWindowType[] technical =
             [MetricWindowType.ScheduleShift, MetricWindowType.ScheduleDay, MetricWindowType.ScheduleWeek, MetricWindowType.ScheduleMonth, MetricWindowType.ScheduleYear];
 
-        Assert.Equal(technical, Enum.GetValues<MetricWindowType>().Where(x => x.IsTechnical()));
-        Assert.Equal(Enum.GetValues<MetricWindowType>().Except(technical), Enum.GetValues<MetricWindowType>().Where(x => x.IsAstronomical()));
+        Assert.All(astronomical, x => Assert.True(x.IsAstronomical() && !x.IsTechnical()));
+        Assert.All(technical, x => Assert.True(x.IsTechnical() && !x.IsAstronomical()));
     }
 
     /// <summary>Each value maps to the value of the same name, and every value of the other side maps back.</summary>

@@ -5,7 +5,6 @@ public static class MetricWindowTypeExtensions
     public static bool IsAstronomical(this MetricWindowType type)
     {
         return type == MetricWindowType.None ||
-               type == MetricWindowType.Minute ||
                type == MetricWindowType.FiveMinute ||
                type == MetricWindowType.Hour ||
                type == MetricWindowType.Day ||
