@@ -51,7 +51,7 @@ namespace Telvalor.Core.Api.Contracts.Connector.Get
 
     public record GetConnectorTagsResponse(ConnectorTagDto[] AvailableTags);
 
-    public record GetBrowsingStatusResponse(string Status, DateTime StartedAtUtc);
+    public record GetBrowsingStatusResponse(string Status);
 
     public record GetConnectorStatusResponse(string Name, string Status);
 

@@ -71,7 +71,7 @@ public static partial class Endpoints
         app.MapPost(handbook, (Store store, [FromBody] CreateHandbookRequest req) =>
         {
             var root = new HandbookNodeDto(req.Name, req.Value, req.Children);
-            store.Put(handbook, req.Name, StubApp.ToNode(root)!.AsObject());
+            store.Put(handbook, req.Name, root);
             return new CreateHandbookResponse(root);
         });
         app.MapPut(handbook, (Store store, [FromBody] UpdateHandbookRequest req) =>
@@ -80,7 +80,7 @@ public static partial class Endpoints
             {
                 return Results.NotFound();
             }
-            store.Put(handbook, req.Name, StubApp.ToNode(new HandbookNodeDto(req.Name, req.Value, req.Children))!.AsObject());
+            store.Put(handbook, req.Name, new HandbookNodeDto(req.Name, req.Value, req.Children));
             return Results.Ok();
         });
         app.MapDelete(handbook, (Store store, [FromBody] DeleteHandbookRequest req) =>
@@ -95,7 +95,7 @@ public static partial class Endpoints
         app.MapPost(permission, (Store store, HttpContext http, [FromBody] AddOrUpdatePermissionRequest req) =>
         {
             var dto = new TechnoObjectPermissionDto(req.UserName, req.ObjectName, req.Permission, http.UserName(), DateTime.UtcNow);
-            store.Put(permission, $"{req.UserName}/{req.ObjectName}/{req.Permission}", StubApp.ToNode(dto)!.AsObject());
+            store.Put(permission, $"{req.UserName}/{req.ObjectName}/{req.Permission}", dto);
             return new AddOrUpdatePermissionResponse(dto);
         });
         app.MapDelete(permission, (Store store, [FromBody] DeletePermissionRequest req) =>

@@ -42,7 +42,7 @@ public static partial class Endpoints
             var browsed = seed.ConnectorDeviceTags.GetValueOrDefault(name, [])
                 .Select(t => new ConnectorTagDto(t.TagId, t.DisplayName, t.TagType, "Browsed")).ToArray();
             ConnectorData.PutTags(store, name, ConnectorData.Tags(store, name).AvailableTags.Where(t => browsed.All(b => b.TagId != t.TagId)).Concat(browsed));
-            store.Put("connector-browsing", name, ConnectorData.Node(new GetBrowsingStatusResponse("Completed", DateTime.UtcNow)));
+            store.Put("connector-browsing", name, new GetBrowsingStatusResponse("Completed"));
         });
         app.MapGet("connector/{name}/browsing-status", (string name, Store store) =>
             store.Get("connector-browsing", name) is { } status ? Results.Json(status, StubApp.Json) : Results.NotFound());
@@ -58,7 +58,7 @@ public static partial class Endpoints
         app.MapPost("discovery/remove-connector", ([FromBody] JsonObject body, Store store, Seed seed) =>
         {
             var left = ConnectorData.Discovered(store, seed).AvailableConnectors.Where(c => c.Name != (string?)body["name"]).ToArray();
-            store.Put("discovery", "connectors", ConnectorData.Node(new ConnectorDiscoveryResponse(left)));
+            store.Put("discovery", "connectors", new ConnectorDiscoveryResponse(left));
         });
 
         app.MapGet("etl/status", (string? etlName, Store store) => new GetEtlStatusResponse(store.All("etl")
@@ -74,13 +74,11 @@ public static partial class Endpoints
 /// <summary>What the connector endpoints keep in the store: available tags, browses, discovered instances, ETL states.</summary>
 file static class ConnectorData
 {
-    public static JsonObject Node<T>(T value) => (JsonObject)StubApp.ToNode(value)!;
-
     public static GetConnectorTagsResponse Tags(Store store, string name) =>
         store.Get("connector-tags", name)?.Deserialize<GetConnectorTagsResponse>(StubApp.Json) ?? new GetConnectorTagsResponse([]);
 
     public static void PutTags(Store store, string name, IEnumerable<ConnectorTagDto> tags) =>
-        store.Put("connector-tags", name, Node(new GetConnectorTagsResponse(tags.ToArray())));
+        store.Put("connector-tags", name, new GetConnectorTagsResponse(tags.ToArray()));
 
     public static string ConnectorState(Seed seed, string name) => seed.ConnectorStates.GetValueOrDefault(name, "Unknown");
 
@@ -91,7 +89,7 @@ file static class ConnectorData
             return stored.Deserialize<ConnectorDiscoveryResponse>(StubApp.Json)!;
         }
         var seeded = new ConnectorDiscoveryResponse(seed.RunningConnectors.ToArray());
-        store.Put("discovery", "connectors", Node(seeded));
+        store.Put("discovery", "connectors", seeded);
         return seeded;
     }
 

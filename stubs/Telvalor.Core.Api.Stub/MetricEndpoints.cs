@@ -53,7 +53,7 @@ public static partial class Endpoints
         {
             foreach (var value in request.Values)
             {
-                store.Put(values, $"{value.ObjectName}.{value.VariableName}@{value.TimestampUtc:O}", (JsonObject)StubApp.ToNode(value)!);
+                store.Put(values, $"{value.ObjectName}.{value.VariableName}@{value.TimestampUtc:O}", value);
             }
         });
         app.MapPost("get-variables", (Store store, [FromBody] GetVariablesRequest request) =>
@@ -102,7 +102,7 @@ public static partial class Endpoints
             var task = new MetricReCalculationTaskDto(Guid.NewGuid(), request.Comment, now, now, request.Reason,
                 ReCalculationTaskStatusDto.Pending, request.TaskType, request.FromUtc, request.ToUtc, http.UserName(), http.UserName(),
                 request.Metrics.Select((m, i) => new MetricRecalculationModelDto(m, i, MetricReCalculationStatusDto.Pending)).ToArray());
-            store.Put(tasks, task.Id.ToString(), (JsonObject)StubApp.ToNode(task)!);
+            store.Put(tasks, task.Id.ToString(), task);
             return new RecalculateMetricResponse(task);
         });
         app.MapGet("metric/recalculation-tasks", (Store store) => new GetMetricRecalculationTasksResponse(store.All(tasks)
@@ -124,7 +124,7 @@ public static partial class Endpoints
                 Status = ReCalculationTaskStatusDto.Stopped, Updated = DateTime.UtcNow, UpdatedBy = http.UserName(),
                 Metrics = task.Metrics.Select(m => m with { Status = MetricReCalculationStatusDto.Stopped }).ToArray()
             };
-            store.Put(tasks, id.ToString(), (JsonObject)StubApp.ToNode(stopped)!);
+            store.Put(tasks, id.ToString(), stopped);
             return Results.Ok();
         });
 

@@ -31,6 +31,8 @@ public class Store
         }
     }
 
+    public void Put<T>(string kind, string name, T value) => Put(kind, name, (JsonObject)StubApp.ToNode(value)!);
+
     public bool Remove(string kind, string name)
     {
         lock (_lock)

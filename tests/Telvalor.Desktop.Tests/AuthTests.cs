@@ -43,7 +43,7 @@ public class AuthTests
     {
         await using var server = await TestServer.StartAsync();
         var roles = server.Get<IUserRoles>();
-        Assert.False(roles.ReadTree.Authorized);
+        Assert.All(typeof(IUserRoles).GetProperties(), p => Assert.False(((UserRole)p.GetValue(roles)!).Authorized));
 
         await server.SignInAsync("reader", "reader");
 

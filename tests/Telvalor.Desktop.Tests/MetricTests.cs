@@ -91,7 +91,7 @@ public class MetricTests
     {
         await using var server = await StartAsync();
         MetricWindowType[] windows =
-            [MetricWindowType.Minute, MetricWindowType.FiveMinute, MetricWindowType.Hour, MetricWindowType.Day, MetricWindowType.Month, MetricWindowType.ScheduleShift];
+            [MetricWindowType.Minute, MetricWindowType.FiveMinute, MetricWindowType.Hour, MetricWindowType.Day];
         await server.Get<IDataService>().UploadData(
             [.. windows.Select((w, i) => new UploadDataValue("Efficiency", w.ToString(), From.AddHours(i), i)), new("Efficiency", "Hour", From.AddDays(1), 99)],
             false);

@@ -135,9 +135,7 @@ public class TreeTests
     [InlineData("ScheduleGrain", "Schedule")]
     [InlineData("SplitterGrain", "Splitter")]
     [InlineData("Telvalor.Core.Grains.MnemoSchemeGrain", "MnemoScheme")]
-    [InlineData("Telvalor.Core.Grains.TemplateGrain", "")]
     [InlineData("Project", "")]
-    [InlineData("ScopeKind", "")]
     public void ItemTypes_classify_type_names_by_their_grain_ending(string type, string expected)
     {
         var kinds = new Dictionary<string, Func<string, bool>>

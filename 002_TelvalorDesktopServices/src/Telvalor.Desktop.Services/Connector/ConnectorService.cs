@@ -1,5 +1,4 @@
 #pragma warning disable S3459
-using Flurl;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
 using Telvalor.Core.Api.Contracts.Common;

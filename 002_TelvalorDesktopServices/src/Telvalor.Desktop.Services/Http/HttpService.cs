@@ -1,3 +1,4 @@
+using Flurl;
 using Telvalor.Desktop.Services.Auth;
 using Telvalor.Desktop.Services.Common;
 using Telvalor.Desktop.Settings;
@@ -18,7 +19,7 @@ public class HttpService : IHttpService
         _authorizationService = authorizationService;
     }
 
-    public string Url => _settings.LastValue.ServerUrl;
+    public Url Url => new(_settings.LastValue.ServerUrl);
 
     public async Task<T> GetAsync<T>(string url, CancellationToken cancellationToken = default)
     {

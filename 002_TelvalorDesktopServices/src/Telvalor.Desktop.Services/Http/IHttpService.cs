@@ -1,8 +1,10 @@
+using Flurl;
+
 namespace Telvalor.Desktop.Services.Http;
 
 public interface IHttpService
 {
-    string Url { get; }
+    Url Url { get; }
 
     Task<T> GetAsync<T>(string url, CancellationToken cancellationToken = default);
 

@@ -1,4 +1,3 @@
-using Flurl;
 using Microsoft.Extensions.Logging;
 using Telvalor.Core.Api.Contracts.Permission;
 using Telvalor.Core.Api.Contracts.Permission.Delete;

@@ -10,7 +10,6 @@ using Telvalor.Desktop.Services.Common;
 using Telvalor.Desktop.Services.Http;
 using Telvalor.Desktop.Services.Metric;
 using Telvalor.Desktop.Services.User;
-using Flurl;
 using Url = Flurl.Url;
 
 namespace Telvalor.Desktop.Services.Splitter;
