@@ -1,6 +1,5 @@
 // Stand-in for the Telvalor PIMS server (Core API) and its sign-in server (OpenID Connect token endpoint):
 // one in-memory store, a seed file for what no call creates, bearer tokens on every endpoint but sign-in.
-using System.Security.Claims;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Text.Json.Serialization;
