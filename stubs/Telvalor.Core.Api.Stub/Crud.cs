@@ -24,6 +24,10 @@ public static class Crud
     {
         app.MapPost(kind, ([FromBody] JsonObject body, Store store, HttpContext http) =>
         {
+            if (store.Get(kind, (string)body["name"]!) is not null)
+            {
+                return Results.Conflict();
+            }
             var template = store.Get("template", (string?)body["templateName"] ?? string.Empty);
             if (template is not null)
             {
@@ -47,7 +51,7 @@ public static class Crud
             Stamp(body, store, http);
             onCreate?.Invoke(body, http);
             store.Put(kind, (string)body["name"]!, body);
-            return body;
+            return Results.Json(body, StubApp.Json);
         });
         app.MapGet(kind + "/{name}", (string name, Store store) =>
             store.Get(kind, name) is { } stored ? Results.Json(stored, StubApp.Json) : Results.NotFound());

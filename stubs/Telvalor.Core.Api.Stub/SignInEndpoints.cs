@@ -38,8 +38,7 @@ public class Tokens(TimeSpan accessTokenLifetime)
             {
                 IssuerSigningKey = _key,
                 ValidateIssuer = false,
-                ValidateAudience = false,
-                ClockSkew = TimeSpan.Zero
+                ValidateAudience = false
             }, out _);
             return user.FindFirst("typ")?.Value == type ? user : null;
         }

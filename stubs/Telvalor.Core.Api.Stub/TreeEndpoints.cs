@@ -50,7 +50,7 @@ public static partial class Endpoints
                 (string?)x.Value["templateName"]))
             .ToArray()));
         app.MapGet("techno/details/{name}", (Store store, string name) =>
-            Technos(store).FirstOrDefault(x => x.Name == name) is { } techno
+            Technos(store).FirstOrDefault(x => x.Name == name) is { Name: not null } techno
                 ? Results.Json(new GetTechnoDetailsResponse(techno.Name, techno.DisplayName, techno.Type), StubApp.Json)
                 : Results.NotFound());
         app.MapPost("techno/details", (Store store, [FromBody] GetTechnoDisplayNameAndTypeRequest request) =>

@@ -48,6 +48,8 @@ public class TechnoObjectTests
         var handler = Assert.Single(variables["Speed"].Handlers);
         Assert.Equal(new Dictionary<string, string> { ["level"] = "debug", ["target"] = "file" }, handler.HandlerParamValues);
         Assert.Empty(variables["Flow"].Handlers);
+        Assert.Null(await basics.CreateAsync(Basic("pump-1", string.Empty, [])));
+        Assert.Equal("pump-template", (await basics.GetAsync("pump-1", CancellationToken.None))!.TemplateName);
 
         await basics.UpdateAsync(read with { DisplayName = "Pump 1", Attributes = [new AttributeDefinition("Site", "Site", "South", "", "")] });
         var updated = await basics.GetAsync("pump-1", CancellationToken.None);

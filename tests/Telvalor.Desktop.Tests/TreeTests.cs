@@ -106,6 +106,7 @@ public class TreeTests
         Assert.Equal(("Pump1", "Pump one", true), (one.Name, one.DisplayName, ItemTypes.IsBasic(one.Type)));
         Assert.Equal(["Field1:North field:True", "Pump1:Pump one:True"], several.Items
             .Select(x => $"{x.Name}:{x.DisplayName}:{ItemTypes.IsTechnoObject(x.Type)}").Order());
+        await Assert.ThrowsAsync<HttpRequestException>(() => techno.GetDetails("Missing"));
     }
 
     [Fact]
