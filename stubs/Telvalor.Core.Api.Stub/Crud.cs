@@ -24,7 +24,8 @@ public static class Crud
     {
         app.MapPost(kind, ([FromBody] JsonObject body, Store store, HttpContext http) =>
         {
-            if (store.Get(kind, (string)body["name"]!) is not null)
+            var name = (string)body["name"]!;
+            if (store.Get(kind, name) is not null)
             {
                 return Results.Conflict();
             }
@@ -50,7 +51,7 @@ public static class Crud
             body["createdAtUtc"] = DateTime.UtcNow;
             Stamp(body, store, http);
             onCreate?.Invoke(body, http);
-            store.Put(kind, (string)body["name"]!, body);
+            store.Put(kind, name, body);
             return Results.Json(body, StubApp.Json);
         });
         app.MapGet(kind + "/{name}", (string name, Store store) =>
