@@ -48,9 +48,7 @@ public static partial class Endpoints
             {
                 return Results.NotFound();
             }
-            var offset = -schedule["timeZone"].Deserialize<TimeSpan>(StubApp.Json);
-            schedule["shifts"] = StubApp.ToNode(request.Shifts
-                .Select(s => s with { ShiftStart = s.ShiftStart.Add(offset), ShiftEnd = s.ShiftEnd.Add(offset) }));
+            schedule["shifts"] = StubApp.ToNode(request.Shifts);
             store.Put("schedule", request.ScheduleName, schedule);
             return Results.Ok();
         });

@@ -153,7 +153,7 @@ public class MetricTests
         Assert.Equal("admin", created.CreatedBy);
         Assert.Equal((definition.Name, definition.DisplayName, definition.IsEnabled, definition.Source, definition.Direction, definition.SourcePeriodType,
                 definition.SourceInterval, definition.TechnicalWindow, definition.ScheduleName),
-            (read.Name, read.DisplayName, read.IsEnabled, read.Source, read.Direction, read.SourcePeriodType, read.SourceInterval, read.TechnicalWindow,
+            (read!.Name, read.DisplayName, read.IsEnabled, read.Source, read.Direction, read.SourcePeriodType, read.SourceInterval, read.TechnicalWindow,
                 read.ScheduleName));
         Assert.Equal(definition.Windows, read.Windows);
 
@@ -162,7 +162,7 @@ public class MetricTests
         var updated = await splitters.GetAsync("DailyFlow", CancellationToken.None);
 
         Assert.Equal((SplitterAlgorithmDirection.Forward, SplitterSourcePeriodType.ScheduleWindow, TimeSpan.FromHours(2)),
-            (updated.Direction, updated.SourcePeriodType, updated.SourceInterval));
+            (updated!.Direction, updated.SourcePeriodType, updated.SourceInterval));
 
         await splitters.DeleteAsync("DailyFlow");
         Assert.Null(await splitters.GetAsync("DailyFlow", CancellationToken.None));

@@ -175,15 +175,15 @@ public class TechnoObjectTests
         await schedules.CreateAsync(Schedule("one-shift", false, day));
         var read = await schedules.GetAsync("two-shifts");
 
-        Assert.Equal((3, true), (read.UtcOffset, read.IsDefaultSchedule));
+        Assert.Equal((3, true), (read!.UtcOffset, read.IsDefaultSchedule));
         Assert.Equal([day, night], read.Shifts);
-        Assert.Equal(["one-shift", "two-shifts"], (await schedules.GetSchedules()).Schedules.Select(s => s.Name).Order());
-        Assert.Equal("two-shifts", (await schedules.GetDefaultSchedule()).Name);
+        Assert.Equal(["one-shift", "two-shifts"], (await schedules.GetSchedules())!.Schedules.Select(s => s.Name).Order());
+        Assert.Equal("two-shifts", (await schedules.GetDefaultSchedule())!.Name);
 
         var longDay = day with { FinishTime = new TimeOnly(21, 30) };
         await schedules.UpdateAsync(read with { DisplayName = "Two shifts", Shifts = [longDay, night] });
         var updated = await schedules.GetAsync("two-shifts");
-        Assert.Equal(("Two shifts", longDay), (updated.DisplayName, updated.Shifts[0]));
+        Assert.Equal(("Two shifts", longDay), (updated!.DisplayName, updated.Shifts[0]));
 
         await schedules.DeleteAsync("two-shifts");
         Assert.Null(await schedules.GetAsync("two-shifts"));

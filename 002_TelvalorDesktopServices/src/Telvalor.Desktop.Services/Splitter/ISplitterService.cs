@@ -33,7 +33,7 @@ public record SplitterDefinition(
 
 public interface ISplitterService
 {
-    Task<SplitterDefinition> GetAsync(string name, CancellationToken cancellationToken);
+    Task<SplitterDefinition?> GetAsync(string name, CancellationToken cancellationToken);
 
     Task DeleteAsync(string name);
 

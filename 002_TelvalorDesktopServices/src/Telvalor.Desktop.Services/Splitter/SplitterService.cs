@@ -32,7 +32,7 @@ public class SplitterService : ISplitterService
         _logger = logger;
     }
     
-    public async Task<SplitterDefinition> GetAsync(string name, CancellationToken cancellationToken)
+    public async Task<SplitterDefinition?> GetAsync(string name, CancellationToken cancellationToken)
     {
         if(!_userRoles.ReadMetric.Authorized)
             throw new UnauthorizedAccessException();
@@ -64,7 +64,7 @@ public class SplitterService : ISplitterService
         catch (Exception ex)
         {
             _logger.LogError(ex, "Unable to get splitter");
-            return null!;
+            return null;
         }
     }
     

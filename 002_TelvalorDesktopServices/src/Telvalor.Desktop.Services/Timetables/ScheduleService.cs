@@ -30,7 +30,7 @@ public class ScheduleService : IScheduleService
         _logger = logger;
     }
 
-    public async Task<ScheduleDefinition> CreateAsync(ScheduleDefinition definition)
+    public async Task<ScheduleDefinition?> CreateAsync(ScheduleDefinition definition)
     {
         if (!_userRoles.WriteSchedule.Authorized)
             throw new UnauthorizedAccessException();
@@ -54,7 +54,8 @@ public class ScheduleService : IScheduleService
 
             var shiftUrl = _service.Url.AppendPathSegments(Endpoint, "shift");
             var shiftsRequest = new UpdateShiftsRequest(response.Name, shifts
-                .Select(x => new ShiftDto(x.Id, x.DisplayName, x.StartTime, x.FinishTime, x.Order))
+                .Select(x => new ShiftDto(x.Id, x.DisplayName,
+                    ToHourWithUtcOffset(x.StartTime, -utcOffset), ToHourWithUtcOffset(x.FinishTime, -utcOffset), x.Order))
                 .ToList());
             await _service.PutAsync(shiftUrl, shiftsRequest);
 
@@ -99,7 +100,7 @@ public class ScheduleService : IScheduleService
         }
     }
 
-    public async Task<ScheduleDefinition> GetAsync(string name)
+    public async Task<ScheduleDefinition?> GetAsync(string name)
     {
         if (!_userRoles.ReadSchedule.Authorized)
             throw new UnauthorizedAccessException();
@@ -141,7 +142,7 @@ public class ScheduleService : IScheduleService
         }
     }
 
-    public async Task<SchedulesInfo> GetSchedules()
+    public async Task<SchedulesInfo?> GetSchedules()
     {
         if (!_userRoles.ReadSchedule.Authorized)
             throw new UnauthorizedAccessException();
@@ -161,7 +162,7 @@ public class ScheduleService : IScheduleService
         }
     }
 
-    public async Task<ScheduleInfo> GetDefaultSchedule()
+    public async Task<ScheduleInfo?> GetDefaultSchedule()
     {
         if (!_userRoles.ReadSchedule.Authorized)
             throw new UnauthorizedAccessException();
@@ -199,7 +200,9 @@ public class ScheduleService : IScheduleService
             var shiftUrl = _service.Url.AppendPathSegments(Endpoint, "shift");
             var shiftsRequest = new UpdateShiftsRequest(
                 definition.Name,
-                definition.Shifts.Select(x => new ShiftDto(x.Id, x.DisplayName, x.StartTime, x.FinishTime, x.Order))
+                definition.Shifts.Select(x => new ShiftDto(x.Id, x.DisplayName,
+                        ToHourWithUtcOffset(x.StartTime, -definition.UtcOffset),
+                        ToHourWithUtcOffset(x.FinishTime, -definition.UtcOffset), x.Order))
                     .ToArray()
             );
             await _service.PutAsync(shiftUrl, shiftsRequest);
