@@ -34,7 +34,7 @@ public class DataService : IDataService
         {
             var request = new UploadDataRequest("telvalor.pims.ide", applyHandlers, values);
             var url = _service.Url.AppendPathSegment("uploadData");
-            await _service.PostWithoutResponseAsync((string)url, request);
+            await _service.PostWithoutResponseAsync(url, request);
             return null;
         }
         catch (Exception ex)

@@ -40,7 +40,7 @@ public class DerivationService : IDerivationService
                 url.SetQueryParam("filter", filter);
             }
 
-            GetDerivationResponse response = await _service.GetAsync<GetDerivationResponse>((string)url, CancellationToken.None);
+            GetDerivationResponse response = await _service.GetAsync<GetDerivationResponse>(url, CancellationToken.None);
 
             return response.Items.Count != 0
                 ? AddArtificialNodes(response.Items.Select(x => new DerivationItemDetails(x.Name, x.Type, x.DisplayName, x.Kind, x.TemplateName)))

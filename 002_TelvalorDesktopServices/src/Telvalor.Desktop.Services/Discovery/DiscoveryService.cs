@@ -27,7 +27,7 @@ public class DiscoveryService : IDiscoveryService
         try
         {
             var url = _service.Url.AppendPathSegments("discovery", "connectors");
-            ConnectorDiscoveryResponse connectors = await _service.GetAsync<ConnectorDiscoveryResponse>((string)url, cancellationToken);
+            ConnectorDiscoveryResponse connectors = await _service.GetAsync<ConnectorDiscoveryResponse>(url, cancellationToken);
 
             return connectors.AvailableConnectors
                 .GroupBy(x => x.Name)
@@ -49,6 +49,6 @@ public class DiscoveryService : IDiscoveryService
         }
 
         var url = _service.Url.AppendPathSegments("discovery", "remove-connector");
-        await _service.PostWithoutResponseAsync((string)url, new { name });
+        await _service.PostWithoutResponseAsync(url, new { name });
     }
 }
