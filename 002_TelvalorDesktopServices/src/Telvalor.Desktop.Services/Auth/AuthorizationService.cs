@@ -200,10 +200,10 @@ public class AuthorizationService : IAuthorizationService, IDisposable
     private static TokenInfo GetTokenInfo(string accessToken, string refreshToken)
     {
         var handler = new JwtSecurityTokenHandler();
-        var accessTokenDecested = handler.ReadJwtToken(accessToken);
+        var accessTokenDecoded = handler.ReadJwtToken(accessToken);
         var refreshTokenDecoded = handler.ReadJwtToken(refreshToken);
 
-        return new TokenInfo(accessToken, accessTokenDecested.ValidTo, refreshToken, refreshTokenDecoded.ValidTo);
+        return new TokenInfo(accessToken, accessTokenDecoded.ValidTo, refreshToken, refreshTokenDecoded.ValidTo);
     }
 
     public void Dispose() => _cleanUp.Dispose();

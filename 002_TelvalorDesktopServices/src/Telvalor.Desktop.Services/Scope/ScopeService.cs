@@ -112,7 +112,7 @@ public class ScopeService : IScopeService
 
     try
     {
-      var all = new CreateScopeRequest(
+      var request = new CreateScopeRequest(
         definition.Name,
         definition.DisplayName,
         definition.Description,
@@ -123,26 +123,26 @@ public class ScopeService : IScopeService
         definition.Handlers.ToDtoArray());
 
       Flurl.Url url = _service.Url.AppendPathSegment(Endpoint, fullyEncode: false);
-      CreateScopeResponse responce = await _service.PostAsync<CreateScopeRequest, CreateScopeResponse>(url, all);
+      CreateScopeResponse response = await _service.PostAsync<CreateScopeRequest, CreateScopeResponse>(url, request);
 
       Dictionary<string, string> embeddedVars = _embeddedVariableDisplayNameService.GetEmbeddedVariableDisplayName(ObjectWithEmbeddedVariables.Scope);
       
       return new ScopeDefinition(
-        responce.Name,
-        responce.DisplayName,
-        responce.Description,
-        responce.TemplateName,
-        responce.Attributes.ToDefinitionArray(),
-        responce.TemplatedAttributes.ToDefinitionArray(),
-        responce.Variables.ToDefinitionArray(responce.Name),
-        responce.TemplatedVariables.ToDefinitionArray(responce.Name),
-        responce.EmbeddedVariables.ToEmbeddedDefinitionArray(responce.Name, embeddedVars),
-        responce.Handlers.ToDefinitionArray(),
-        responce.TemplatedHandlers.ToDefinitionArray(),
-        responce.CreatedBy,
-        responce.UpdatedBy,
-        responce.CreatedAtUtc.ToLocalTime(),
-        responce.UpdatedAtUtc.ToLocalTime());
+        response.Name,
+        response.DisplayName,
+        response.Description,
+        response.TemplateName,
+        response.Attributes.ToDefinitionArray(),
+        response.TemplatedAttributes.ToDefinitionArray(),
+        response.Variables.ToDefinitionArray(response.Name),
+        response.TemplatedVariables.ToDefinitionArray(response.Name),
+        response.EmbeddedVariables.ToEmbeddedDefinitionArray(response.Name, embeddedVars),
+        response.Handlers.ToDefinitionArray(),
+        response.TemplatedHandlers.ToDefinitionArray(),
+        response.CreatedBy,
+        response.UpdatedBy,
+        response.CreatedAtUtc.ToLocalTime(),
+        response.UpdatedAtUtc.ToLocalTime());
     }
     catch (Exception e)
     {
@@ -160,7 +160,7 @@ public class ScopeService : IScopeService
 
     try
     {
-      var all = new UpdateScopeRequest(
+      var request = new UpdateScopeRequest(
         definition.Name,
         definition.DisplayName,
         definition.Description,
@@ -170,9 +170,9 @@ public class ScopeService : IScopeService
         definition.Handlers.ToDtoArray());
       
       Flurl.Url url = _service.Url.AppendPathSegment(Endpoint, fullyEncode: false);
-      TechnoObjectUpdateResponse responce = await _service.PutAsync<UpdateScopeRequest, TechnoObjectUpdateResponse>(url, all);
+      TechnoObjectUpdateResponse response = await _service.PutAsync<UpdateScopeRequest, TechnoObjectUpdateResponse>(url, request);
 
-      return new UpdateResult(responce.UpdatedBy, responce.UpdatedAtUtc.ToLocalTime());
+      return new UpdateResult(response.UpdatedBy, response.UpdatedAtUtc.ToLocalTime());
     }
     catch (Exception e)
     {

@@ -51,7 +51,7 @@ public class TemplateService : ITemplateService
 
             var result = await _service.GetAsync<GetTemplateResponse>(url, cancellationToken);
 
-            var GetAttributes = result.Attributes.Select(
+            var attributes = result.Attributes.Select(
                     x => new TemplateAttributeDefinition(
                         x.AttributeName,
                         x.AttributeDisplayName,
@@ -71,7 +71,7 @@ public class TemplateService : ITemplateService
                 result.UpdatedBy,
                 result.CreatedAtUtc.ToLocalTime(),
                 result.UpdatedAtUtc.ToLocalTime(),
-                GetAttributes, result.Variables.ToDefinitionArray(result.Name), result.Handlers.ToDefinitionArray());
+                attributes, result.Variables.ToDefinitionArray(result.Name), result.Handlers.ToDefinitionArray());
         }
         catch (Exception ex)
         {
