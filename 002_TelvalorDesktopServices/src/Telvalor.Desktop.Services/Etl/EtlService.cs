@@ -207,16 +207,11 @@ public class EtlService : IEtlService
     {
         try
         {
-            string name = definition.Name;
-            string displayName = definition.DisplayName;
-            string? description = definition.Description;
-            Dictionary<string, string?> attributes = definition.Attributes.ToDictionary(
-                x => x.Name, x => x.Value);
             CreateEtlRequest request = new(
-                Name: name,
-                DisplayName: displayName,
-                Description: description,
-                Attributes: attributes,
+                Name: definition.Name,
+                DisplayName: definition.DisplayName,
+                Description: definition.Description,
+                Attributes: definition.Attributes.ToDictionary(x => x.Name, x => x.Value),
                 Variables: definition.Variables.ToDtoArray(),
                 Handlers: definition.Handlers.ToDtoArray(),
                 BatchTime: definition.BatchTime,

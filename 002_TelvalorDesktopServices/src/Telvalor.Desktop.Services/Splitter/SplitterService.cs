@@ -1,7 +1,5 @@
 using Microsoft.Extensions.Logging;
 using Telvalor.Core.Api.Contracts.Common;
-using Telvalor.Core.Api.Contracts.Metric;
-using Telvalor.Core.Api.Contracts.Splitter;
 using Telvalor.Core.Api.Contracts.Splitter.Get;
 using Telvalor.Core.Api.Contracts.Splitter.Post;
 using Telvalor.Core.Api.Contracts.Splitter.Put;
@@ -97,30 +95,19 @@ public class SplitterService : ISplitterService
 
         try
         {
-            bool isEnabled = definition.IsEnabled;
-            string name = definition.Name;
-            string displayName = definition.DisplayName;
-            string description = definition.Description;
-            var attributes = definition.Attributes.ToDictionary(
-                x => x.Name,
-                x => x.Value
-            );
-            MetricSourceDto source = definition.Source.ToMetricSourceDto();
-            IReadOnlyCollection<SplitterAlgorithmWindowDto> windows = definition.Windows.ToSplitterWindowsDto();
-
             var request = new CreateSplitterRequest(
-                Name: name, 
-                DisplayName: displayName, 
-                Description: description, 
-                Attributes: attributes, 
-                Source: source, 
+                Name: definition.Name,
+                DisplayName: definition.DisplayName,
+                Description: definition.Description,
+                Attributes: definition.Attributes.ToDictionary(x => x.Name, x => x.Value),
+                Source: definition.Source.ToMetricSourceDto(),
                 Direction: definition.Direction.ToSplitterAlgorithmDirectionDto(),
                 SourcePeriodType: definition.SourcePeriodType.ToSplitterSourcePeriodTypeDto(),
                 SourceInterval: definition.SourceInterval,
                 TechnicalWindow: definition.TechnicalWindow.ToMetricWindowTypeDto(),
                 ScheduleName: definition.ScheduleName,
-                Windows: windows,
-                IsEnabled: isEnabled);
+                Windows: definition.Windows.ToSplitterWindowsDto(),
+                IsEnabled: definition.IsEnabled);
             
             Url url = _service.Url.AppendPathSegment(Endpoint);
             var response = await _service.PostAsync<CreateSplitterRequest, CreateSplitterResponse>(url, request);
@@ -158,30 +145,19 @@ public class SplitterService : ISplitterService
 
         try
         {
-            bool isEnabled = definition.IsEnabled;
-            string name = definition.Name;
-            string displayName = definition.DisplayName;
-            string description = definition.Description;
-            var attributes = definition.Attributes.ToDictionary(
-                x => x.Name,
-                x => x.Value
-            );
-            MetricSourceDto source = definition.Source.ToMetricSourceDto();
-            IReadOnlyCollection<SplitterAlgorithmWindowDto> windows = definition.Windows.ToSplitterWindowsDto();
-
             var request = new UpdateSplitterRequest(
-                Name: name, 
-                DisplayName: displayName, 
-                Description: description, 
-                Attributes: attributes, 
-                Source: source, 
+                Name: definition.Name,
+                DisplayName: definition.DisplayName,
+                Description: definition.Description,
+                Attributes: definition.Attributes.ToDictionary(x => x.Name, x => x.Value),
+                Source: definition.Source.ToMetricSourceDto(),
                 Direction: definition.Direction.ToSplitterAlgorithmDirectionDto(),
                 SourcePeriodType: definition.SourcePeriodType.ToSplitterSourcePeriodTypeDto(),
                 SourceInterval: definition.SourceInterval,
                 TechnicalWindow: definition.TechnicalWindow.ToMetricWindowTypeDto(),
                 ScheduleName: definition.ScheduleName,
-                Windows: windows,
-                IsEnabled: isEnabled,
+                Windows: definition.Windows.ToSplitterWindowsDto(),
+                IsEnabled: definition.IsEnabled,
                 RecalculationBehavior: recalculationBehavior);
             
             Url url = _service.Url.AppendPathSegment(Endpoint);

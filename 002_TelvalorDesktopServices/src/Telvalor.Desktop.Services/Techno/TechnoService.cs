@@ -31,9 +31,7 @@ public class TechnoService : ITechnoService
         }
         var url = _service.Url.AppendPathSegments("techno", "details", name);
 
-        var result = await _service.GetAsync<GetTechnoDetailsResponse>(url);
-
-        return result;
+        return await _service.GetAsync<GetTechnoDetailsResponse>(url);
     }
 
     public async Task<GetTechnoDisplayNameAndTypeResponse> GetDetails(IReadOnlyCollection<string> names)
@@ -47,8 +45,6 @@ public class TechnoService : ITechnoService
 
         var request = new GetTechnoDisplayNameAndTypeRequest(names.ToArray());
 
-        var result = await _service.PostAsync<GetTechnoDisplayNameAndTypeRequest, GetTechnoDisplayNameAndTypeResponse>(url, request);
-
-        return result;
+        return await _service.PostAsync<GetTechnoDisplayNameAndTypeRequest, GetTechnoDisplayNameAndTypeResponse>(url, request);
     }
 }

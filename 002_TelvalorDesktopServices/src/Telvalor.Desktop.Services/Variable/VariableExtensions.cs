@@ -25,9 +25,7 @@ public static class VariableExtensions
         string                                     objectName,
         Dictionary<string, string>                 embeddedVars)
     {
-        string displayName;
-        bool isEmbedded;
-        isEmbedded = embeddedVars.TryGetValue(dto.Name, out displayName);
+        bool isEmbedded = embeddedVars.TryGetValue(dto.Name, out string displayName);
 
         return new VariableDefinition(dto.Name,
                                       isEmbedded ? displayName : dto.DisplayName,
