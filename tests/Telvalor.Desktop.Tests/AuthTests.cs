@@ -22,10 +22,12 @@ public class AuthTests
         await Assert.ThrowsAsync<HttpRequestException>(() => auth.Authorize(server.Url, "admin", "wrong"));
     }
 
-    [Fact]
-    public async Task An_expired_access_token_is_refreshed_into_the_settings()
+    [Theory]
+    [InlineData(-120)]
+    [InlineData(-10)]
+    public async Task An_expired_access_token_is_refreshed_into_the_settings(int accessTokenLifetimeSeconds)
     {
-        await using var server = await TestServer.StartAsync(accessTokenLifetimeSeconds: -120);
+        await using var server = await TestServer.StartAsync(accessTokenLifetimeSeconds: accessTokenLifetimeSeconds);
         var first = await server.SignInAsync();
         var auth = server.Get<IAuthorizationService>();
         Assert.True(auth.IsTokenExpired(first.AccessToken));

@@ -67,7 +67,7 @@ public class AuthorizationService : IAuthorizationService, IDisposable
             return null;
         }
 
-        var now = DateTime.UtcNow - _delta;
+        var now = DateTime.UtcNow + _delta;
         if (now > _currentTokenInfo.AccessTokenExpiresOn && now < _currentTokenInfo.RefreshTokenExpiresOn)
         {
             var authority = await GetAuthorityUrl(serverUrl);
@@ -115,7 +115,7 @@ public class AuthorizationService : IAuthorizationService, IDisposable
         var jwt = new JwtSecurityTokenHandler();
         var decodedValue = jwt.ReadJwtToken(token);
 
-        return DateTime.UtcNow - _delta > decodedValue.ValidTo;
+        return DateTime.UtcNow + _delta > decodedValue.ValidTo;
     }
 
     private bool IsValidToken(Token token)
