@@ -33,6 +33,8 @@ public class ValidationService : IValidationService
 
             if (response.IsValid is false && response.Details is not null && response.Details.Contains($"An object with the name {name} already exist."))
                 return new ValidationResult(false, $"An object with the name {name} already exist.");
+            if (response.IsValid is false)
+                return new ValidationResult(false, response.Details);
             
             return new ValidationResult(true);
         }
