@@ -57,7 +57,15 @@ public class ScheduleService : IScheduleService
                 .Select(x => new ShiftDto(x.Id, x.DisplayName,
                     ToHourWithUtcOffset(x.StartTime, -utcOffset), ToHourWithUtcOffset(x.FinishTime, -utcOffset), x.Order))
                 .ToList());
-            await _service.PutAsync(shiftUrl, shiftsRequest);
+            try
+            {
+                await _service.PutAsync(shiftUrl, shiftsRequest);
+            }
+            catch
+            {
+                await DeleteAsync(response.Name);
+                throw;
+            }
 
             return new ScheduleDefinition(
                 response.Name,
