@@ -145,7 +145,7 @@ public class AuthorizationService : IAuthorizationService, IDisposable
         var url = serverUrl.AppendPathSegment("identity");
         using var cts = new System.Threading.CancellationTokenSource();
         cts.CancelAfter(_requestTimeout);
-        var response = await _httpClient.GetAsync(url, cts.Token);
+        using var response = await _httpClient.GetAsync(url, cts.Token);
         response.EnsureSuccessStatusCode();
 
         var identityResponse = await Serialization.Deserialize<Core.Api.Contracts.Auth.IdentityProvider.GetIdentityResponse>(response.Content);
@@ -169,7 +169,7 @@ public class AuthorizationService : IAuthorizationService, IDisposable
         };
         using var cts = new System.Threading.CancellationTokenSource();
         cts.CancelAfter(_requestTimeout);
-        var res = await _httpClient.SendAsync(req, cts.Token);
+        using var res = await _httpClient.SendAsync(req, cts.Token);
         res.EnsureSuccessStatusCode();
 
         return await Serialization.Deserialize<Token>(res.Content);
@@ -191,7 +191,7 @@ public class AuthorizationService : IAuthorizationService, IDisposable
         };
         using var cts = new System.Threading.CancellationTokenSource();
         cts.CancelAfter(_requestTimeout);
-        var res = await _httpClient.SendAsync(req, cts.Token);
+        using var res = await _httpClient.SendAsync(req, cts.Token);
         res.EnsureSuccessStatusCode();
 
         return await Serialization.Deserialize<Token>(res.Content);

@@ -66,7 +66,8 @@ public class HttpService : IHttpService
         using var cts = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
         cts.CancelAfter(TimeSpan.FromSeconds(_settings.LastValue.RequestTimeoutSeconds));
         var response = await _httpClient.SendAsync(request, cts.Token);
-        response.EnsureSuccessStatusCode();
+        if (!response.IsSuccessStatusCode)
+            using (response) response.EnsureSuccessStatusCode();
         return response;
     }
 }
